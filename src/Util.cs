@@ -201,8 +201,8 @@ namespace aproxim
                     break;
                 // Y=1/(A+Bx)
                 case 10:
-                    a1 = a;
-                    b1 = b;
+                    a1 = b;
+                    b1 = a;
                     break;
                 // Y=x/(Ax+B)
                 case 11:
@@ -246,8 +246,8 @@ namespace aproxim
                     break;
                 // Y=Ae^(Bx^C)
                 case 20:
-                    a1 = b;
-                    b1 = Math.Exp(a);
+                    a1 = Math.Exp(b);
+                    b1 = a;
                     break;
                 default://x
                     a1 = a;
