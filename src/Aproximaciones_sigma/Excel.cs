@@ -8,7 +8,7 @@ namespace aproxim
     {
         public static void OpenXls(DataTable table, string path)
         {
-            var excelApp = Type.GetTypeFromProgID("Excel.Application");
+            var excelApp = Type.GetType("Excel.Application") ?? Type.GetTypeFromProgID("Excel.Application");
             if (excelApp == null) return;
             dynamic excelObj = Activator.CreateInstance(excelApp);
 
@@ -43,7 +43,7 @@ namespace aproxim
         public static void SaveXls(DataTable table, string path)
         {
 
-            var excelApp = Type.GetTypeFromProgID("Excel.Application");
+            var excelApp = Type.GetType("Excel.Application") ?? Type.GetTypeFromProgID("Excel.Application");
             if (excelApp == null) return;
             dynamic excelObj = Activator.CreateInstance(excelApp);
 
