@@ -489,7 +489,7 @@ namespace aproxim
             DataPoint dP = data[0];
             foreach (var d in data)
             {
-                if (Math.Abs(dP.XValue - x) > Math.Abs(d.XValue - x))
+                if (dP.XValue >= x || Math.Abs(dP.XValue - x) > Math.Abs(d.XValue - x))
                 {
                     if (d.XValue < x)
                     {
@@ -506,7 +506,7 @@ namespace aproxim
             DataPoint dP = data[0];
             foreach (var d in data)
             {
-                if (Math.Abs(dP.XValue - x) > Math.Abs(d.XValue - x))
+                if (dP.XValue <= x || Math.Abs(dP.XValue - x) > Math.Abs(d.XValue - x))
                 {
                     if (d.XValue > x)
                     {

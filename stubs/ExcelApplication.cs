@@ -36,11 +36,11 @@ namespace Excel
     public class Workbooks
     {
         /// <summary>
-        /// Открывает книгу; первый аргумент - путь к файлу
+        /// Открывает книгу из файла
         /// </summary>
-        public Workbook Open(string[] args)
+        public Workbook Open(string filename)
         {
-            return new Workbook(new XLWorkbook(args[0]));
+            return new Workbook(new XLWorkbook(filename));
         }
 
         /// <summary>
@@ -72,19 +72,19 @@ namespace Excel
         public Worksheet ActiveSheet => new Worksheet(book.Worksheets.FirstOrDefault(s => s.TabActive) ?? book.Worksheet(1));
 
         /// <summary>
-        /// Сохраняет книгу; первый аргумент - путь к файлу
+        /// Сохраняет книгу в файл
         /// </summary>
-        public void SaveAs(string[] args)
+        public void SaveAs(string filename)
         {
-            book.SaveAs(args[0]);
+            book.SaveAs(filename);
         }
 
         /// <summary>
-        /// Закрывает книгу; первый аргумент - сохранять ли изменения
+        /// Закрывает книгу; saveChanges - сохранять ли изменения
         /// </summary>
-        public void Close(bool[] args)
+        public void Close(bool saveChanges)
         {
-            if (args[0]) book.Save();
+            if (saveChanges) book.Save();
             book.Dispose();
         }
     }

@@ -119,6 +119,8 @@ namespace aproxim.Tests
         public void EpsilonRecommendsLineForLinearPoints()
         {
             Assert.Equal(1, Util.Epsilon(Points(new double[] { 1, 2, 3, 4, 5 }, x => 2 * x + 3)));
+            // Ближайшая к среднему точка - первая и лежит по одну сторону от него: соседи должны быть по обе стороны
+            Assert.Equal(1, Util.Epsilon(Points(new double[] { 10, 1, 100 }, x => 2 * x + 3)));
         }
     }
 }

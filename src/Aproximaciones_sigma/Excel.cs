@@ -14,7 +14,7 @@ namespace aproxim
 
             excelObj.DisplayAlerts = false;
             var workbooks = excelObj.Workbooks;
-            var workbook = workbooks.Open(new[] { path });
+            var workbook = workbooks.Open(path);
             try
             {
                 var worksheet = workbook.ActiveSheet;
@@ -23,13 +23,13 @@ namespace aproxim
             }
             finally
             {
-                workbook.Close(new[] { false });
+                workbook.Close(false);
 
                 var processes = Process.GetProcessesByName("EXCEL");
 
                 foreach (var p in processes)
                 {
-                    var hwnd = p.MainModule.BaseAddress.ToInt32();
+                    var hwnd = (int)p.MainModule.BaseAddress.ToInt64();
 
                     if (hwnd == excelObj.Hinstance)
                     {
@@ -61,17 +61,17 @@ namespace aproxim
 
                 SetRowValues(table, worksheet);
 
-                workbook.SaveAs(new[] { path });
+                workbook.SaveAs(path);
             }
             finally
             {
-                workbook.Close(new[] { false });
+                workbook.Close(false);
 
                 var processes = Process.GetProcessesByName("EXCEL");
 
                 foreach (var p in processes)
                 {
-                    var hwnd = p.MainModule.BaseAddress.ToInt32();
+                    var hwnd = (int)p.MainModule.BaseAddress.ToInt64();
 
                     if (hwnd == excelObj.Hinstance)
                     {
