@@ -1,6 +1,6 @@
 // Заглушка (stand-in) для Microsoft Excel: Excel не установлен на этих машинах, а Mono не умеет
 // создавать COM-объекты (Type.GetTypeFromProgID). Класс Excel.Application играет роль объекта
-// автоматизации Excel только в тех членах, которые вызывает src/Aproximaciones_sigma/Excel.cs,
+// автоматизации Excel только в тех членах, которые вызывает src/Excel.cs,
 // и выполняет реальную работу с файлами .xlsx через ClosedXML. Собирается только вне Windows.
 using System;
 using System.Linq;
