@@ -30,24 +30,24 @@ namespace aproxim
                     y1 = y;
                     break;
                 // Y=А+Вx 
-                case 1://1
+                case 1:
                     x1 = x;
                     y1 = y;
                     break;
                 //Y=А+В/x 
-                case 2://2
+                case 2:
                     x1 = 1 / x;
                     y1 = y;
                     break;
                 // Степенная функция
                 // Y=Ax^B
-                case 3://3
+                case 3:
                     x1 = Math.Log(Math.Abs(x));
                     y1 = Math.Log(Math.Abs(y));
                     break;
                 // Экспоненциальная функция
                 // Y=Ae^Bx
-                case 4://4
+                case 4:
                     x1 = x;
                     y1 = Math.Log(Math.Abs(y));
                     break;
@@ -58,12 +58,12 @@ namespace aproxim
                     break;
                 // Показательная функция
                 // Y=Ae^Bx, A>0
-                case 5://5
+                case 5:
                     x1 = x;
                     y1 = Math.Log(Math.Abs(y));
                     break;
                 // Y=Ab^x, A>0, b>0
-                case 6://6
+                case 6:
                     x1 = x;
                     y1 = Math.Log(Math.Abs(y));
                     break;
@@ -74,49 +74,49 @@ namespace aproxim
                     break;
                 // Логарифмическая функция
                 // Y=A+BlnX
-                case 8://8
+                case 8:
                     x1 = Math.Log(Math.Abs(x)) / 2.3;
                     y1 = y;
                     break;
                 // Y=А+Вln(X+B)
-                case 9://9
+                case 9:
                     x1 = Math.Log(Math.Abs(x));
                     y1 = y;
                     break;
                 // Гиперболическая функция
                 // Y=1/(A+Bx)
-                case 10://10
+                case 10:
                     x1 = 1 / x;
                     y1 = 1 / y;
                     break;
                 // Y=x/(Ax+B)
-                case 11://11
+                case 11:
                     x1 = 1 / x;
                     y1 = 1 / y;
                     break;
                 // Y=1/(A+Be^(-x))
-                case 12://12
+                case 12:
                     x1 = x;
                     y1 = 1 / y;
                     break;
                 // Y=1/(A+Bb^x), A>0, b>0
-                case 13://13
+                case 13:
                     x1 = x;
                     y1 = Math.Log(Math.Abs(y));
                     break;
                 // Y=1/(A+B/(x+1))
-                case 15://15
+                case 15:
                     x1 = x;
                     y1 = 1 / y;
                     break;
                 // Дробно-линейная функция
                 // Y=1/(Ax+B)
-                case 16://16
+                case 16:
                     x1 = 1 / x;
                     y1 = Math.Log(Math.Abs(y));
                     break;
                 // Y=x/(Ax+B)
-                case 17://17
+                case 17:
                     x1 = 1 / x;
                     y1 = Math.Log(Math.Abs(y));
                     break;
@@ -276,7 +276,7 @@ namespace aproxim
                 double y1;
                 try
                 {
-                    aproxim.Util.LinearParameters(x, y, out x1, out y1, f, n0);
+                    LinearParameters(x, y, out x1, out y1, f, n0);
                 }
                 catch (Exception)
                 {
@@ -367,41 +367,41 @@ namespace aproxim
             //Расчитываем значения точек функции по X
             foreach (var d in src_data)
             {
-                double x = 0;
+                double y = 0;
                 double xv = d.XValue;
                 if (f <= 1)
                 {
-                    x = functions[0](a1, b1, xv);
+                    y = functions[0](a1, b1, xv);
                 }
                 else
                 {
                     if (f < 18)
                     {
-                        x = functions[f - 1](a1, b1, xv);
+                        y = functions[f - 1](a1, b1, xv);
                     }
                     else
                     {
                         switch (f)
                         {
                             case 18:
-                                x = Functions.Func18(a1, b1, xv, n0);
+                                y = Functions.Func18(a1, b1, xv, n0);
                                 break;
                             case 19:
-                                x = Functions.Func19(mbx, xv, n0);
+                                y = Functions.Func19(mbx, xv, n0);
                                 break;
                             case 20:
-                                x = Functions.Func20(a1, b1, b2, xv);
+                                y = Functions.Func20(a1, b1, b2, xv);
                                 break;
                         }
                     }
                 }
-                dst_data.Add(new DataPoint(xv, x));
+                dst_data.Add(new DataPoint(xv, y));
             }
             return 0;
         }
 
         /// <summary>
-        /// Рассчитывает коэфф. аппроксимации (<see cref="Approximator)"/>
+        /// Рассчитывает коэфф. аппроксимации (<see cref="Approximator"/>)
         /// </summary>
         /// <param name="src_data">Исходные данные</param>
         /// <param name="dst_data">Вычисленные данные</param>
@@ -431,7 +431,7 @@ namespace aproxim
             }
         }
 
-        //----------------(Статический метод 1)-----------------
+        //----------------(Максимальные X и Y)-----------------
         public static DataPoint CalculateMax(IList<DataPoint> data)
         {
             DataPoint maxP = new DataPoint(data[0].XValue, data[0].YValues[0]);
@@ -457,7 +457,7 @@ namespace aproxim
             return maxP;
         }
 
-        //----------------(Статический метод 2)-----------------
+        //----------------(Минимальные X и Y)-----------------
         public static DataPoint CalculateMin(IList<DataPoint> data)
         {
             DataPoint minP = new DataPoint(data[0].XValue, data[0].YValues[0]);
@@ -517,33 +517,30 @@ namespace aproxim
             return dP;
         }
 
-        //----------------(Возврат кортежа)-----------------
+        //----------------(Среднее арифметическое, геометрическое и гармоническое)-----------------
         public static Tuple<double, double, double> GetParameters(double v1, double v2)
         {
 
-            double v3 = (v1 + v2) / 2d;
-            double v4 = Math.Sqrt(v1 * v2);
-            double v5 = (2 * v1 * v2) / (v1 + v2);
+            double arithmeticMean = (v1 + v2) / 2d;
+            double geometricMean = Math.Sqrt(v1 * v2);
+            double harmonicMean = (2 * v1 * v2) / (v1 + v2);
 
-            var xi = new Tuple<double, double, double>(v3, v4, v5);
-            return xi;
+            return new Tuple<double, double, double>(arithmeticMean, geometricMean, harmonicMean);
         }
 
         //----------------(Вычисление параметра)-----------------
         public static double Interpolation(double x1, double x2, double y1, double y2, double xar)
         {
 
-            double result = y1 + ((y2 - y1) / (x2 - x1)) * (xar - x1);
-            return result;
+            return y1 + ((y2 - y1) / (x2 - x1)) * (xar - x1);
         }
-        //----------------(Основной)-----------------
+        //----------------(Значение Y в точке X по соседним точкам)-----------------
         public static double GetParameter(List<DataPoint> data, double xparam)
         {
             DataPoint A = GetLesserThan(data, xparam);
             DataPoint B = GetGreaterThan(data, xparam);
 
-            double result = Interpolation(A.XValue, B.XValue, A.YValues[0], B.YValues[0], xparam);
-            return result;
+            return Interpolation(A.XValue, B.XValue, A.YValues[0], B.YValues[0], xparam);
         }
 
         //----------------метод Епсилон---------------
@@ -563,13 +560,11 @@ namespace aproxim
             double v3 = GetParameter(data, x.Item3);
 
             double[] z1 = { Math.Abs(v1 - y.Item1), Math.Abs(v1 - y.Item2), Math.Abs(v1 - y.Item3), Math.Abs(v2 - y.Item1), Math.Abs(v2 - y.Item2), Math.Abs(v3 - y.Item1), Math.Abs(v3 - y.Item3) };
-            var y1 = new List<double>(z1);
 
-            double minErr1 = y1.Min();
-            int min = y1.Count;
-            for (int i = 0; i < min; i++)
+            double minErr1 = z1.Min();
+            for (int i = 0; i < z1.Length; i++)
             {
-                if (Math.Abs(minErr1 - y1[i]) < 0.0001)
+                if (Math.Abs(minErr1 - z1[i]) < 0.0001)
                 {
                     return i + 1;
                 }
