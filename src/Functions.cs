@@ -108,7 +108,7 @@ namespace aproxim
 
         public static Double Func20(Double a, Double b1, Double b2, Double x)
         {
-            return (a * Math.Pow(x, (double)b1) * Math.Exp(b2 * (double)x));
+            return (a * Math.Pow(x, b1) * Math.Exp(b2 * x));
         }
     }
 }
