@@ -29,9 +29,9 @@ namespace aproxim
 
                 foreach (var p in processes)
                 {
-                    var hwnd = (int)p.MainModule.BaseAddress.ToInt64();
+                    var hinstance = (int)p.MainModule.BaseAddress.ToInt64();
 
-                    if (hwnd == excelObj.Hinstance)
+                    if (hinstance == excelObj.Hinstance)
                     {
                         p.Kill();
                     }
@@ -71,9 +71,9 @@ namespace aproxim
 
                 foreach (var p in processes)
                 {
-                    var hwnd = (int)p.MainModule.BaseAddress.ToInt64();
+                    var hinstance = (int)p.MainModule.BaseAddress.ToInt64();
 
-                    if (hwnd == excelObj.Hinstance)
+                    if (hinstance == excelObj.Hinstance)
                     {
                         p.Kill();
                     }
